@@ -43,9 +43,7 @@ public class LapManager : MonoBehaviour {
 
              	   // Set the UI text of number of laps
 			if(LapsNumber) {
-				// The lap total shown is fixed text, so it matches TotalLaps only when TotalLaps
-				// is 2.
-				LapsNumber.text = CurrentLap.ToString() + " / 2";
+				LapsNumber.text = CurrentLap.ToString() + " / " + TotalLaps;
 			} // if
 	}
 	

@@ -86,7 +86,7 @@ public class MainMenuScene : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(click);
         Application.LoadLevel(1);
     }
-    void Exitbutton()
+    public void Exitbutton()
     {
         ExitDialoge.SetActive(true);
         isActive = true;
@@ -100,7 +100,7 @@ public class MainMenuScene : MonoBehaviour
         Application.Quit();
     }
 
-    void On_noClick()
+    public void On_noClick()
     {
         isActive = false;
         GetComponent<AudioSource>().PlayOneShot(click);

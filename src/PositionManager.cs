@@ -44,8 +44,8 @@ public class PositionManager : MonoBehaviour {
                 }
             }
 
-           // Every place is shown with "th", including first, second and third.
-           positionNumber.text = PlayerPrefs.GetInt("Position").ToString()+ "th" ;
+           int place = PlayerPrefs.GetInt("Position");
+           positionNumber.text = place.ToString() + (place == 1 ? "st" : place == 2 ? "nd" : place == 3 ? "rd" : "th");
         }
 	}
 
