@@ -113,6 +113,8 @@ class Program
             cargo.arrow = Make<RectTransform>("Arrow");
             cargo.tennisballs = Make<Text>("BallsText");
             cargo.detecter = Enumerable.Range(1, 3).Select(i => Make<Collisiondetecter>("Detecter" + i)).ToArray();
+            foreach (Collisiondetecter detecter in cargo.detecter)
+                detecter.transform.SetParent(player.transform);
         }
         else
             Console.WriteLine("(this scene is not built by the example)");
