@@ -48,7 +48,9 @@ public class GameManger : MonoBehaviour
         else
             GameOverText.text = properties.missonpassmessage;
 
-        if (stars > PlayerPrefs.GetInt("Stars" + (level - 1)))
-            PlayerPrefs.SetInt("Stars" + (level - 1), stars);
+        // LevelSelection shows level button i the stars saved under "Stars" + i.
+        string key = "Stars" + (level - 1);
+        if (stars > PlayerPrefs.GetInt(key))
+            PlayerPrefs.SetInt(key, stars);
     }
 }

@@ -63,7 +63,7 @@ namespace UnityEngine
             foreach (Component component in components.Where(c => !(c is Transform)))
                 copy.components.Add(component.CopyTo(copy));
             foreach (Transform child in transform.children)
-                child.gameObject.Clone(child.name).transform.SetParent(copy.transform);
+                child.gameObject.Clone(child.gameObject.name).transform.SetParent(copy.transform);
             return copy;
         }
     }
