@@ -37,7 +37,7 @@ public class ScoreManager {
             minScore = 3,
             missonachivemessage = "You won the race !",
             missonpassmessage = "Mission Achived",
-            missionfailmessage = "Mission Achived",
+            missionfailmessage = "You lost the race !",
             missionobjective ="Be the first in the race",
             missontype = Properties.MissonType.SoloRace,
 
@@ -99,7 +99,7 @@ public class ScoreManager {
             missionachived = true,
             MaxScore = 18,
             minScore = 22,
-            missonachivemessage = "You have Chased the Gangster",
+            missonachivemessage = "You have Chased the Monster",
             missonpassmessage = "Mission Achived",
             missionfailmessage = "You have been out run !",
             missionobjective ="Try to follow the Monster",

@@ -20,8 +20,8 @@ public class AdsTests
         adstest ads = adstest.Instance;
         Reaches("AdMob", ads.Load_Admob_Banner);
         Reaches("AdMob", ads.Show_Admob_Bnanner);
-        Reaches("AdMob", ads.Load_Admob_InterstitialAd);
-        Reaches("AdMob", ads.Show_Admob_InterstitialAd);
+        Assert.StartsWith("AdMob: LoadInterstitialAd", Scene.Output(ads.Load_Admob_InterstitialAd));
+        Assert.StartsWith("AdMob: ShowInterstitialAd", Scene.Output(ads.Show_Admob_InterstitialAd));
         Reaches("Unity Ads", () => ads.InitializeUnityAds(true));
         Reaches("Unity Ads", () => Run(ads.displayunityads()));
         Reaches("Chartboost", ads.InitChatboost);
