@@ -56,7 +56,7 @@ namespace UnityEngine.UI
          
             // Spacing is in hundredths of the font size, e.g. spacing 10 with fontSize 40 moves
             // each letter 4 units further than the one before it.
-            var letterOffset = spacing * (float)text.fontSize / 100f;
+            var letterOffset = spacing * text.fontSize / 100f;
             
             float alignmentFactor = 0;
 
