@@ -40,7 +40,7 @@ public class LevelSelection : MonoBehaviour
             for (int j = 0; j < starcount; j++)
             {
 
-                button[i].GetChild(j).transform.gameObject.SetActive(true);
+                button[i].GetChild(j).gameObject.SetActive(true);
             }
         }
 
