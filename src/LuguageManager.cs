@@ -20,7 +20,7 @@ public class LuguageManager : MonoBehaviour
         {
             // Each detector raises collisionEvent when it loses a ball, and that takes one off the
             // count.
-            targets.collisionEvent += AddEconomy;
+            targets.collisionEvent += DropBall;
 
 
         }
@@ -71,7 +71,7 @@ public class LuguageManager : MonoBehaviour
 
     }
 
-    void AddEconomy()
+    void DropBall()
     {
         totalballs--;
     }
